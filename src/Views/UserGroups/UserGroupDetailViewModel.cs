@@ -1,0 +1,10 @@
+using Garvanex.Migration.Migrations;
+
+namespace Garvanex.Migration.Views.UserGroups;
+
+/// <summary>
+/// Adds no members; it only fixes the type argument to UserGroupMigration.
+/// </summary>
+public class UserGroupDetailViewModel : MigrationDetailViewModel<UserGroupMigration>
+{
+}
