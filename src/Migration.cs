@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
-using Garvanex.Controls.Utilities;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Resources;
 using Garvanex.Views.Grids;
 
-namespace Garvanex.Migration
+namespace Garvanex.Migration.Migrations
 {
     /// <summary>
     /// One source object and the target it will become on the other server. Dependencies holds the

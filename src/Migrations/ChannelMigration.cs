@@ -4,7 +4,6 @@ using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Infrastructure.Validation.Generic;
 using Garvanex.Migration.Properties;
-using Garvanex.Migration.Util;
 using System;
 using System.Linq;
 
@@ -13,6 +12,14 @@ namespace Garvanex.Migration.Migrations
     public class ChannelMigration : ResourceMigration<DeviceChannel>
     {
         private static readonly Validator<ChannelMigration> ChannelMigrationValidator = new Validator<ChannelMigration>();
+
+        static ChannelMigration()
+        {
+            // The new channel points at its device's target; an orphan channel, or one whose
+            // device is not migrated, keeps ParentId 0.
+            RegisterParent(x => x.ParentId, typeof(Device));
+            RegisterDependency(x => x.ParentId, typeof(IResource));
+        }
 
         public ChannelMigration(DeviceChannel source) : base(source, ChannelMigrationValidator) { }
 

@@ -4,7 +4,6 @@ using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Infrastructure.Validation.Generic;
 using Garvanex.Migration.Properties;
-using Garvanex.Migration.Util;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -61,8 +61,8 @@ namespace Garvanex.Migration.Migrations
         protected static DependencyDef RegisterDependency<TProperty>(
             Expression<Func<T, TProperty>> propertyLambda,
             Type type,
-            bool isSourceMandatory,
-            bool isTargetMandatory,
+            bool isSourceMandatory = false,
+            bool isTargetMandatory = false,
             Func<Migration, bool> predicate = null)
         {
             var depDef = new DependencyDef()

@@ -2,7 +2,6 @@ using CentralServer;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Migration.Util;
 using System.Linq;
 
 namespace Garvanex.Migration.Migrations
@@ -17,6 +16,11 @@ namespace Garvanex.Migration.Migrations
         // IResourceMigration
         IResource IResourceMigration.Source => (IResource)base.Source;
         IResource IResourceMigration.Target  => (IResource)base.Target;
+
+        /// <summary>
+        /// Title of the source object, shown in the title column of the tables.
+        /// </summary>
+        public string Title => Source.Title;
 
 
         public override string GetSourceText() 

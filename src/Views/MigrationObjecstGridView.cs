@@ -5,8 +5,6 @@ using System.Drawing;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Data.Model;
-using Garvanex.Resources;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -74,6 +72,22 @@ namespace Garvanex.Migration.Views
 
 			// Runs after the base binding, so column widths are fitted to whatever that binding
 			// produced.
+			_gridView.BestFitColumns();
+		}
+
+		/// <summary>
+		/// Список объектов, колонки которого MigrationObjectsView подгоняет после привязки
+		/// </summary>
+		public MigrationObjecstGridView Tree
+		{
+			get { return this; }
+		}
+
+		/// <summary>
+		/// подгонка ширины колонок под содержимое
+		/// </summary>
+		public void AutoFit()
+		{
 			_gridView.BestFitColumns();
 		}
 

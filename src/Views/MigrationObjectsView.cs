@@ -7,7 +7,6 @@ using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Resources;
 using DevExpress.XtraGrid;
 
 namespace Garvanex.Migration.Views
@@ -23,7 +22,7 @@ namespace Garvanex.Migration.Views
 		private GarvanexFlowLayoutPanel _flowLayout;
 		private GarvanexSimpleButton _cancel;
 		private GarvanexSimpleButton _ok;
-		private MigrationsListView _treeList;
+		private MigrationObjecstGridView _treeList;
 		#endregion
 
 		#region Конструкторы
@@ -139,7 +138,7 @@ namespace Garvanex.Migration.Views
 			_flowLayout = new GarvanexFlowLayoutPanel();
 			_cancel = new GarvanexSimpleButton();
 			_ok = new GarvanexSimpleButton();
-			_treeList = new MigrationsListView();
+			_treeList = new MigrationObjecstGridView();
 			_footer.Panel.SuspendLayout();
 			_footer.SuspendLayout();
 			_flowLayout.SuspendLayout();

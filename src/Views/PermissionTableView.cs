@@ -5,7 +5,6 @@ using Garvanex.Migration.Properties;
 using Garvanex.Views.Grids;
 using DevExpress.XtraGrid.Views.Grid;
 using Garvanex.Controls.Grids.Helpers;
-using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid;
 using Garvanex.Controls;
 using DevExpress.Utils;
@@ -21,7 +20,7 @@ namespace Garvanex.Migration.Views {
             
             // The icon column has no caption, a fixed width of 30, and no search or sort.
             GridViewBinder.AddColumn(c => c.NewColumn<PermissionMigration, ImageType>(GridColumnType.Image, null, 30, x => x.ImageType, null)
-                .FormatWith(Controls.UiGlobals.FormaterCollection.ImageTypeToHtmlStringFormatter)
+                .FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.ImageTypeToHtmlStringFormatter)
                 .AllowHtmlDraw(UiGlobals.ImageStore16.ImageCollection)
                 .SetFixedWidth()
                 .Search(false)
@@ -31,7 +30,7 @@ namespace Garvanex.Migration.Views {
             // Titles sort by their displayed text with the shared string comparer.
             GridViewBinder.AddColumn(c => c.NewColumn<PermissionMigration, String>(
                     Resources.PermissionTableView_Title_ColumnCaption, 200, x => x.ResourceTitle)
-                .CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
+                .CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText)
             );
 
             GridViewBinder.AddColumn(c => c.NewColumn<PermissionMigration, String>(

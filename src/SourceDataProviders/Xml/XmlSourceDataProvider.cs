@@ -194,17 +194,17 @@ namespace Garvanex.Migration.SourceDataProviders.Xml
 			return _configuration.UserGroups.Select(group => new UserGroup { Id = group.Id, Title = group.Title });
 		}
 
-		private IEnumerable<Relation> GetRelations()
+		private IEnumerable<CentralServer.Relation> GetRelations()
 		{
-			foreach (Relation deviceGroupRelation in _configuration.DeviceGroups.SelectMany(GetRelations))
+			foreach (CentralServer.Relation deviceGroupRelation in _configuration.DeviceGroups.SelectMany(GetRelations))
 			{
 				yield return deviceGroupRelation;
 			}
-			foreach (Relation channelGroupRelation in _configuration.ChannelGroups.SelectMany(GetRelations))
+			foreach (CentralServer.Relation channelGroupRelation in _configuration.ChannelGroups.SelectMany(GetRelations))
 			{
 				yield return channelGroupRelation;
 			}
-			foreach (Relation userGroupRelation in _configuration.UserGroups.SelectMany(GetRelations))
+			foreach (CentralServer.Relation userGroupRelation in _configuration.UserGroups.SelectMany(GetRelations))
 			{
 				yield return userGroupRelation;
 			}
@@ -224,14 +224,14 @@ namespace Garvanex.Migration.SourceDataProviders.Xml
 		/// instead of failing. A duplicate member id gives two relations, each with its own
 		/// generated id.
 		/// </summary>
-		private IEnumerable<Relation> GetRelations(Group group)
+		private IEnumerable<CentralServer.Relation> GetRelations(Group group)
 		{
 			if (group.MemberList == null)
 				yield break;
 			
 			foreach (int memberId in group.MemberList)
 			{
-				yield return new Relation
+				yield return new CentralServer.Relation
 				             {
 				             	ParentId = group.Id,
 				             	ChildId = memberId,

@@ -30,7 +30,7 @@ namespace Garvanex.Migration.Views.Channels
 			                 .SetFixedWidth()
 			                 .Search(false)
 			                 .Sort(false))
-			.AddHideableColumn(x => x.MigrationTypeTitle)
+			.AddHideableColumn(x => x.Title)
 
 			.AddColumn(c => _deviceTitleBinder = c.NewColumn<ChannelMigration, string>(Resources.ChannelTableView_DeviceTitle_ColumnCaption, 200, x => x.DeviceTitle)
 			                 .CompareWith(Comparers.DefaultStringComparer, DevExpress.XtraGrid.ColumnSortMode.DisplayText))

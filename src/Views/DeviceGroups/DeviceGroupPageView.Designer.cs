@@ -28,13 +28,13 @@ namespace Garvanex.Migration.Views.DeviceGroups
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Migration.Views.UserGroups.UserGroupPageView));
             this.garvanexSplitContainer1 = new Garvanex.Controls.Controls.GarvanexSplitContainer();
             this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._importAction = new Garvanex.Migration.Views.DeviceGroups.ImportActionView();
+            this._importAction = new Garvanex.Migration.Views.ImportActionView();
             this.garvanexSplitContainer2 = new Garvanex.Controls.Controls.GarvanexSplitContainer();
             this.garvanexSplitContainer3 = new Garvanex.Controls.Controls.GarvanexSplitContainer();
             this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
             this._table = new Garvanex.Migration.Views.DeviceGroups.DeviceGroupTableView();
             this._detail = new Garvanex.Migration.Views.DeviceGroups.DeviceGroupDetailView();
-            this._members = new Garvanex.Migration.Views.DeviceGroups.RelationTableView();
+            this._members = new Garvanex.Migration.Views.RelationTableView();
             ((System.ComponentModel.ISupportInitialize)(this.garvanexSplitContainer1)).BeginInit();
             this.garvanexSplitContainer1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.garvanexSplitContainer2)).BeginInit();

@@ -2,8 +2,7 @@ namespace Garvanex.Migration.Views.DeviceGroups
 {
     using Garvanex.Controls.Grids;
     using Garvanex.Controls.Helpers;
-    using Garvanex.Controls.UiGlobals;
-    using Garvanex.Migration.Helpers;
+    using static Garvanex.Controls.UiGlobals;
     using Garvanex.Migration.Migrations;
     using Garvanex.Views.Grids;
     using System.Diagnostics;

@@ -1,7 +1,6 @@
 namespace Garvanex.Migration.Views.DeviceGroups
 {
     using Garvanex.Controls.Helpers;
-    using Garvanex.Migration.Helpers;
     using Garvanex.Migration.Migrations;
     using Garvanex.Views.Grids;
     using DevExpress.XtraEditors;
@@ -21,9 +20,9 @@ namespace Garvanex.Migration.Views.DeviceGroups
             // IsSelected tick box.
             this.GridViewBinder
 
-                .AddColumn(x => x.NewColumn<DeviceGroupMigration, ImageType>(Controls.Grids.Helpers.GridColumnType.Image, null, 30, p => p.ImageType, null).FormatWith(Controls.UiGlobals.FormaterCollection.ImageTypeToHtmlStringFormatter).AllowHtmlDraw(Controls.UiGlobals.ImageStore16.ImageCollection).SetFixedWidth().Search(false).Sort(false))
-                .AddColumn(x => x.NewTextColumn<DeviceGroupMigration, string>(Properties.Resources.Global_Title_ColumnCaption, 150, p => p.Title, null))
-                .AddColumn(x => x.NewTextColumn<DeviceGroupMigration, MigrationAction>(ReS.DeviceGroupTableView_Action_ColumnCaption, 100, p => p.MigrationAction, null).FormatWith(Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
+                .AddColumn(x => x.NewColumn<DeviceGroupMigration, ImageType>(Garvanex.Controls.Grids.Helpers.GridColumnType.Image, null, 30, p => p.ImageType, null).FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.ImageTypeToHtmlStringFormatter).AllowHtmlDraw(Garvanex.Controls.UiGlobals.ImageStore16.ImageCollection).SetFixedWidth().Search(false).Sort(false))
+                .AddColumn(x => x.NewTextColumn<DeviceGroupMigration, string>(Properties.Resources.DeviceGroupTableView_Title_ColumnCaption, 150, p => p.Title, null))
+                .AddColumn(x => x.NewTextColumn<DeviceGroupMigration, MigrationAction>(ReS.DeviceGroupTableView_Action_ColumnCaption, 100, p => p.MigrationAction, null).FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
                 .AddColumn(x => x.NewCheckedColumn<DeviceGroupMigration, bool>(p => p.IsSelected));
 
             // With auto width on, the grid stretches the other columns to fill the view. The icon

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Eventing;
 using Garvanex.Migration.Migrations;
 using DevExpress.Utils.Controls;
 using Garvanex.Controls.Helpers;

@@ -32,7 +32,7 @@ namespace Garvanex.Migration.Views.Devices
             this.garvanexSplitContainer1 = new Garvanex.Controls.Controls.GarvanexSplitContainer();
             this._table = new Garvanex.Migration.Views.Devices.DeviceTableView();
             this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._importAction = new Garvanex.Migration.Views.Devices.ImportActionView();
+            this._importAction = new Garvanex.Migration.Views.ImportActionView();
             this.garvanexSplitContainer2 = new Garvanex.Controls.Controls.GarvanexSplitContainer();
             this._detail = new Garvanex.Migration.Views.Devices.DeviceDetailView();
             this.garvanexSplitContainer3 = new Garvanex.Controls.Controls.GarvanexSplitContainer();

@@ -1,7 +1,11 @@
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 
 namespace Garvanex.Migration.Views.Devices
 {
+    /// <summary>
+    /// Shown for DevicePageViewModel through the View attribute on that class.
+    /// </summary>
     public partial class DevicePageView : Garvanex.Controls.Controls.GarvanexXtraView
     {
         public DevicePageView()

@@ -1,7 +1,5 @@
-using Garvanex.Data.Migrations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Migration.Migrations;
-using Garvanex.Resources;
 using Garvanex.Views;
 using System;
 using System.ComponentModel;

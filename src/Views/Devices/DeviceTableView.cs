@@ -1,13 +1,9 @@
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.UiGlobals;
-using Garvanex.Controls.Windows.UI;
-using Garvanex.Eventing;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Migration.Migrations;
 using Garvanex.Migration.Properties;
-using Garvanex.Resources;
 using Garvanex.Views.Grids;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 

@@ -1,4 +1,3 @@
-using Garvanex.Data.Migrations;
 using Garvanex.Migration.Migrations;
 using System.ComponentModel;
 

@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Models;
-using Garvanex.Infrastructure.Views;
 using DevExpress.Utils.Controls;
-using Garvanex.Data.Models;
 using Garvanex.Migration.Migrations;
 
 namespace Garvanex.Migration.Views.UserGroups

@@ -32,12 +32,12 @@ namespace Garvanex.Migration.Views.UserGroups
             this.garvanexSplitContainer1 = new Garvanex.Controls.Controls.GarvanexSplitContainer();
             this._table = new Garvanex.Migration.Views.UserGroups.UserGroupTableView();
             this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
-            this._importAction = new Garvanex.Migration.Views.UserGroups.ImportActionView();
+            this._importAction = new Garvanex.Migration.Views.ImportActionView();
             this.garvanexSplitContainer2 = new Garvanex.Controls.Controls.GarvanexSplitContainer();
             this._detail = new Garvanex.Migration.Views.UserGroups.UserGroupDetailView();
             this.garvanexSplitContainer3 = new Garvanex.Controls.Controls.GarvanexSplitContainer();
-            this._members = new Garvanex.Migration.Views.UserGroups.RelationTableView();
-            this._permissions = new Garvanex.Migration.Views.UserGroups.PermissionTableView();
+            this._members = new Garvanex.Migration.Views.RelationTableView();
+            this._permissions = new Garvanex.Migration.Views.PermissionTableView();
             this._header = new Garvanex.Controls.UserControls.GarvanexViewHeaderControl();
             ((System.ComponentModel.ISupportInitialize)(this.garvanexSplitContainer1)).BeginInit();
             this.garvanexSplitContainer1.SuspendLayout();

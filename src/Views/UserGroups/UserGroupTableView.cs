@@ -18,13 +18,13 @@ namespace Garvanex.Migration.Views.UserGroups
 
             // The icon column stays at width 30 and is left out of search and sort.
             GridViewBinder
-                .AddColumn(c => c.NewColumn<UserGroupMigration, ImageType>(Controls.Grids.Helpers.GridColumnType.ImageConverter, width: 30, property: x => x.ImageType)
-                                     .FormatWith(Controls.UiGlobals.FormaterCollection.ImageTypeToHtmlStringFormatter)
-                                     .AllowHtmlDraw(Controls.UiGlobals.ImageStore16.ImageCollection)
+                .AddColumn(c => c.NewColumn<UserGroupMigration, ImageType>(Garvanex.Controls.Grids.Helpers.GridColumnType.ImageConverter, width: 30, property: x => x.ImageType)
+                                     .FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.ImageTypeToHtmlStringFormatter)
+                                     .AllowHtmlDraw(Garvanex.Controls.UiGlobals.ImageStore16.ImageCollection)
                                      .SetFixedWidth()
                                      .Search(false).Sort(false)
                 ).AddColumn(c => c.NewCheckboxImageColumn())
-                .AddColumn(c => c.NewTextColumn<DeviceGroupMigration, MigrationAction>(Resources.UserGroupTableView_Action_ColumnCaption, 100, x => x.MigrationAction).FormatWith(Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
+                .AddColumn(c => c.NewTextColumn<DeviceGroupMigration, MigrationAction>(Resources.UserGroupTableView_Action_ColumnCaption, 100, x => x.MigrationAction).FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
                 .AddColumn(c => c.NewCheckedColumn<UserGroupMigration, bool>(x => x.IsSelected));
 
             _gridView.SingleSelect()

@@ -4,7 +4,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
-using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
 using Garvanex.Migration.Properties;
 

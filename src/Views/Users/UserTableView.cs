@@ -19,17 +19,17 @@ namespace Garvanex.Migration.Views.Users
             // The icon column stays at width 30 and is left out of search and sort, since it shows
             // an image rather than text.
             GridViewBinder
-                .AddColumn(c => c.NewColumn<UserMigration, ImageType>(Controls.Grids.Helpers.GridColumnType.ImageConverter, width: 30, property: x => x.ImageType)
-                                     .FormatWith(Controls.UiGlobals.FormaterCollection.ImageTypeToHtmlStringFormatter)
-                                     .AllowHtmlDraw(Controls.UiGlobals.ImageStore16.ImageCollection)
+                .AddColumn(c => c.NewColumn<UserMigration, ImageType>(Garvanex.Controls.Grids.Helpers.GridColumnType.ImageConverter, width: 30, property: x => x.ImageType)
+                                     .FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.ImageTypeToHtmlStringFormatter)
+                                     .AllowHtmlDraw(Garvanex.Controls.UiGlobals.ImageStore16.ImageCollection)
                                      .SetFixedWidth()
                                      .Search(false).Sort(false)
                 ).AddColumn(c => c.NewCheckboxImageColumn())
                 .AddColumn(c => c.NewColumn<UserMigration, string>(
                                      caption: Resources.UserTableView_Name_ColumnCaption,
                                      width: 200,
-                                     property: x => x.SourceFullName).CompareWith(Controls.UiGlobals.Comparers.DefaultStringComparer))
-                .AddColumn(c => c.NewTextColumn<DeviceGroupMigration, MigrationAction>(Resources.UserTableView_Action_ColumnCaption, 100, x => x.MigrationAction).FormatWith(Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
+                                     property: x => x.SourceFullName).CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
+                .AddColumn(c => c.NewTextColumn<DeviceGroupMigration, MigrationAction>(Resources.UserTableView_Action_ColumnCaption, 100, x => x.MigrationAction).FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
                 .AddColumn(c => c.NewCheckedColumn<UserMigration, bool>(x => x.IsSelected));
 
             // One row at a time, read-only, with columns sized to fit.
