@@ -37,10 +37,14 @@ namespace Garvanex.Migration.Tests
                 Assert.Equal(0, host.Migration<ChannelMigration>("Внешний поток").Source.ParentId);
                 Assert.Equal(new[] { 101, 102 }, host.Context.MigrationData.GetMigrations<RelationMigration>().Where(x => x.Source.ParentId == 201).Select(x => x.Source.ChildId));
                 Assert.Empty(host.Context.MigrationData.GetMigrations<PermissionMigration>());
-                // Every device hangs under the placeholder server, which maps to the session's server.
+                // Every device hangs under the placeholder server, which merges with the session's server.
                 var placeholder = host.Context.MigrationData.GetMigrations<ServerMigration>().Single().Source;
                 Assert.All(host.Context.MigrationData.GetMigrations<DeviceMigration>(), x => Assert.Equal(placeholder.Id, x.Source.ParentId));
                 Assert.Equal(1, host.Context.TargetServerMap[placeholder.Id]);
+                host.Context.Initialize();
+                var server = host.Context.MigrationData.GetMigrations<ServerMigration>().Single();
+                Assert.Equal(MigrationAction.Merge, server.MigrationAction);
+                Assert.Equal(1, server.Target.Id);
             }
         }
 
