@@ -33,11 +33,10 @@ namespace Garvanex.Migration.Migrations
                 x => string.Format(Resources.MigrationObjectDevice_Unknown_model, x.SourceDeviceDisplayTitle),
                 ValidationSeverity.Warning);
 
-            // All() is true on an empty list, so a device with no channels also raises this
-            // warning.
+            // A device with no channels does not raise this warning.
             DeviceMigrationValidator.AddRule(
                 x => x.TargetModelDisplayTitle,
-                x => !x.ChannelMigrations.All(c => c.IsDuplicate),
+                x => !x.ChannelMigrations.Any() || !x.ChannelMigrations.All(c => c.IsDuplicate),
                 x => Resources.MigrationObjectDevice_AllChannelsDuplicates,
                 ValidationSeverity.Warning);
         }

@@ -57,6 +57,7 @@ namespace Garvanex.Migration.Views
             if (!MigrationViewModel.Validate())
             {
                 MigrationViewModel.RaiseValidationError();
+                return;
             }
 
             // The flag is set before the await, so CanExecuteOkCommand returns false for the whole

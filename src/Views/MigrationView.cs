@@ -201,12 +201,15 @@ namespace Garvanex.Migration.Views
         /// <param name="e">Additional event arguments.</param>
         void MigrationView_ViewModelUnbinding(object sender, EventArgs e)
         {
-            // This undoes the binding handler. The groups and items are cleared so that binding
-            // again does not add them a second time. The control bindings are removed last.
+            // This undoes the binding handler. The groups, items and page controls are cleared so
+            // that binding again does not add them a second time. The control bindings are removed
+            // last.
             _navigatableViews.NavBarManager.SuspendBind();
             _navigatableViews.NavBarManager.NavigationGroups.Clear();
             _navigatableViews.NavBarManager.NavigationItems.Clear();
             _navigatableViews.NavBarManager.ResumeBind(false);
+            foreach (var pageView in _navigatableViews.ViewCollection.Controls.Cast<Control>().ToList())
+                pageView.Dispose();
             ControlBindings.Clear();
         }
 

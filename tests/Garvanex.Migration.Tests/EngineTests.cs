@@ -125,8 +125,8 @@ namespace Garvanex.Migration.Tests
                 string[] Warnings(DeviceMigration device) => device.GetValidator().Validate(device).ValidationErrors.Select(x => x.Message).ToArray();
                 Assert.Equal(new[] { Properties.Resources.MigrationObjectDevice_AllChannelsDuplicates }, Warnings(devices[1]));
                 Assert.Empty(Warnings(devices[2]));
-                // A device without channels counts as all duplicates too; warnings leave it valid.
-                Assert.Equal(2, Warnings(devices[3]).Length);
+                // A device without channels only warns of its unknown model; warnings leave it valid.
+                Assert.Equal(new[] { string.Format(Properties.Resources.MigrationObjectDevice_Unknown_model, devices[3].SourceDeviceDisplayTitle) }, Warnings(devices[3]));
                 Assert.True(devices[3].IsValid);
             }
 

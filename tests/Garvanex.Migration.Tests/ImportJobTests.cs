@@ -85,6 +85,10 @@ namespace Garvanex.Migration.Tests
                     var group = groups.DetailViewModel.Current;
                     Assert.True(group.Target.Id < 0);
                     Assert.Equal("Вход (1)", group.Target.Title);
+
+                    // The user details show the login beside its label.
+                    var login = ((Control)call.View).Controls.Find("_login", true).Single();
+                    Assert.Equal(1, ((TableLayoutPanel)login.Parent).GetColumn(login));
                 });
 
                 Tools.ImportConfigurationFromXml(TestHost.DataPath("configuration.xml"), host.Context);

@@ -60,7 +60,7 @@ namespace Garvanex.Migration.Views.ChannelGroups
 
 		private void InitializeComponent()
 		{
-			var resources = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Migration.Views.Channels.ChannelPageView));
+			var resources = new System.ComponentModel.ComponentResourceManager(typeof(ChannelGroupPageView));
 			garvanexSplitContainer1 = new GarvanexSplitContainer();
 			garvanexLine1 = new GarvanexLine();
 			_importAction = new ImportActionView();

@@ -25,7 +25,7 @@ namespace Garvanex.Migration.Views.DeviceGroups
 
         private void InitializeComponent()
         {
-            var resources = new System.ComponentModel.ComponentResourceManager(typeof(Garvanex.Migration.Views.UserGroups.UserGroupPageView));
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(DeviceGroupPageView));
             this.garvanexSplitContainer1 = new Garvanex.Controls.Controls.GarvanexSplitContainer();
             this.garvanexLine1 = new Garvanex.Controls.UserControls.GarvanexLine();
             this._importAction = new Garvanex.Migration.Views.ImportActionView();
