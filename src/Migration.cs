@@ -394,18 +394,18 @@ namespace Garvanex.Migration.Migrations
         /// Selecting a child also selects what it refers to, so a selected child never points at
         /// unselected objects. Deselecting does not climb up. Each level scans all migrations.
         /// </summary>
-        private void SelectChildren(bool value, ISet<Migration> processed, ISet<Migration> parents)
+        private void SelectChildren(bool value, ISet<Migration> processed, ISet<Migration> processedParents)
         {
             if (!processed.Add(this))
                 return;
             if (value)
-                SelectParents(true, parents);
+                SelectParents(true, processedParents);
             var migrations = Context.MigrationData.GetMigrations();
             foreach (var m in migrations)
                 if (m.ParentMigration == this)
                 {
                     m.IsUserSelected = value;
-                    m.SelectChildren(value, processed, parents);
+                    m.SelectChildren(value, processed, processedParents);
                 }
         }
 

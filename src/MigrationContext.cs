@@ -127,26 +127,26 @@ namespace Garvanex.Migration
 		/// </summary>
 		public void Initialize()
 		{
-			foreach (var db in MigrationData.GetMigrations())
-				db.Initialize();
-			foreach (var db in MigrationData.GetMigrations())
-				db.ReadDependencies();
+			foreach (var migration in MigrationData.GetMigrations())
+				migration.Initialize();
+			foreach (var migration in MigrationData.GetMigrations())
+				migration.ReadDependencies();
 			Refresh();
 			Update();
 		}
 
 		public void SelectAll()
 		{
-			foreach (var db in MigrationData.GetMigrations())
-				db.IsUserSelected = true;
+			foreach (var migration in MigrationData.GetMigrations())
+				migration.IsUserSelected = true;
 			Refresh();
 			Update();
 		}
 
 		public void ClearAll()
 		{
-			foreach (var db in MigrationData.GetMigrations())
-				db.IsUserSelected = false;
+			foreach (var migration in MigrationData.GetMigrations())
+				migration.IsUserSelected = false;
 			Refresh();
 			Update();
 		}
@@ -157,8 +157,8 @@ namespace Garvanex.Migration
 		public async Task MigrateSimpleAsync()
 		{
 			var request = new UpdateRequest();
-			foreach (var db in MigrationData.GetMigrations().Where(x => x.IsMigratable))
-				request.UpdateRequestObjects.Add(db.GetUpdateRequestObject());
+			foreach (var migration in MigrationData.GetMigrations().Where(x => x.IsMigratable))
+				request.UpdateRequestObjects.Add(migration.GetUpdateRequestObject());
 
 			await UpdateObjectsAsync(request, default(CancellationToken));
 		}
@@ -180,17 +180,17 @@ namespace Garvanex.Migration
 		private void UpdatePhase(int phase, UpdateResult updateResult)
 		{
 			// Only strictly later phases are refreshed, because earlier ones are already sent.
-			foreach (var entity in MigrationData.GetMigrations().Where(x => x.Phase > phase))
-				entity.RefreshTarget(updateResult);
+			foreach (var migration in MigrationData.GetMigrations().Where(x => x.Phase > phase))
+				migration.RefreshTarget(updateResult);
 		}
 
 		private async Task<UpdateResult> MigratePhaseAsync(int phase)
 		{
 			var request = new UpdateRequest();
-			foreach (var db in MigrationData.GetMigrations().Where(x => x.Phase == phase && x.IsMigratable))
+			foreach (var migration in MigrationData.GetMigrations().Where(x => x.Phase == phase && x.IsMigratable))
 			{
-				db.BeforeDatabaseUpdate();
-				request.UpdateRequestObjects.Add(db.GetUpdateRequestObject());
+				migration.BeforeDatabaseUpdate();
+				request.UpdateRequestObjects.Add(migration.GetUpdateRequestObject());
 			}
 			// No cancellation token is passed, so a phase cannot be cancelled once it starts.
 			return await UpdateObjectsAsync(request, default(CancellationToken));
@@ -201,16 +201,16 @@ namespace Garvanex.Migration
 		/// </summary>
 		public void Refresh()
 		{
-			foreach (var db in MigrationData.GetMigrations())
-				db.Refresh();
+			foreach (var migration in MigrationData.GetMigrations())
+				migration.Refresh();
 			OnRefreshed();
 		}
 
 		public event EventHandler Refreshed;
 		public void Update()
 		{
-			foreach (var db in MigrationData.GetMigrations())
-				db.Update();
+			foreach (var migration in MigrationData.GetMigrations())
+				migration.Update();
 		}
 
 		public IEnumerable<string> GetMessages()

@@ -11,7 +11,7 @@ namespace Garvanex.Migration
 		/// One map per migration type, keyed by source id, created up front for every supported
 		/// type.
 		/// </summary>
-		private readonly IDictionary<Type, IDictionary<int, Migrations.Migration>> _lists = new Dictionary<Type, IDictionary<int, Migrations.Migration>>();
+		private readonly IDictionary<Type, IDictionary<int, Migrations.Migration>> _maps = new Dictionary<Type, IDictionary<int, Migrations.Migration>>();
 
 		public MigrationData()
 		{
@@ -19,7 +19,7 @@ namespace Garvanex.Migration
 			foreach (var type in MigrationFactory.Instance.GetSupportedObjectTypes())
 			{
 				var migrationType = MigrationFactory.Instance.GetMigrationType(type);
-				_lists.Add(migrationType, new Dictionary<int, Migrations.Migration>());
+				_maps.Add(migrationType, new Dictionary<int, Migrations.Migration>());
 			}
 		}
 
@@ -32,11 +32,11 @@ namespace Garvanex.Migration
 		/// </summary>
 		public bool Add(Migrations.Migration migration)
 		{
-			IDictionary<int, Migrations.Migration> list;
-			if (!_lists.TryGetValue(migration.GetType(), out list))
+			IDictionary<int, Migrations.Migration> map;
+			if (!_maps.TryGetValue(migration.GetType(), out map))
 				return false;
 
-			list.Add(migration.Source.Id, migration);
+			map.Add(migration.Source.Id, migration);
 			if (migration is IResourceMigration)
 				MigrationResourceMap.Add(migration.Source.Id, migration);
 			return true;
@@ -47,22 +47,22 @@ namespace Garvanex.Migration
 		/// </summary>
 		public IEnumerable<T> GetMigrations<T>() where T : Migrations.Migration
 		{
-			foreach (var item in _lists[typeof(T)])
+			foreach (var item in _maps[typeof(T)])
 				yield return (T)item.Value;
 		}
 
-		public IDictionary<Type, IDictionary<int, Migrations.Migration>> Maps => _lists;
+		public IDictionary<Type, IDictionary<int, Migrations.Migration>> Maps => _maps;
 
 		public IEnumerable<Migrations.Migration> GetMigrations()
 		{
-			foreach (var pair in _lists)
+			foreach (var pair in _maps)
 			foreach (var item in pair.Value)
 				yield return item.Value;
 		}
 
 		public IEnumerable<Migrations.Migration> GetMigrations(Type type)
 		{
-			foreach (var item in _lists[type])
+			foreach (var item in _maps[type])
 				yield return item.Value;
 		}
 	}

@@ -390,9 +390,9 @@ namespace Garvanex.Migration.Migrations
         /// <summary>
         /// Creates the migration for a client unit.
         /// </summary>
-        public ClientUnitMigration CreateMigration(ClientUnit dataChannel)
+        public ClientUnitMigration CreateMigration(ClientUnit clientUnit)
         {
-            return new ClientUnitMigration(dataChannel);
+            return new ClientUnitMigration(clientUnit);
         }
 
         public MqttClientMigration CreateMigration(MqttClient mqttClient)

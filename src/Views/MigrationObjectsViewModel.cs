@@ -9,9 +9,9 @@ namespace Garvanex.Migration.Views
     public class MigrationObjectsViewModel : DialogViewModel
     {
         
-        public MigrationObjectsViewModel(MigrationObjectsGridViewModel migrationViewModel)
+        public MigrationObjectsViewModel(MigrationObjectsGridViewModel gridViewModel)
         {
-            MigrationObjectsGridViewModel = migrationViewModel;
+            MigrationObjectsGridViewModel = gridViewModel;
             Caption = Resources.MigrationDialogViewModel_Caption;
 
             OkCommand = new HardCommand(ExecuteOkCommand, CanExecuteOkCommand);

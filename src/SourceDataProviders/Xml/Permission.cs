@@ -31,7 +31,7 @@ namespace Garvanex.Migration.SourceDataProviders.Xml
 		public int ResourceId { get; set; }
 
 		/// <summary>
-		/// Enumeration for <see cref="SourceGuidString" />
+		/// Enumeration for <see cref="VerbString" />
 		/// </summary>
 		[XmlIgnore]
 		[XmlAttribute]
@@ -41,7 +41,7 @@ namespace Garvanex.Migration.SourceDataProviders.Xml
 		/// Permission type
 		/// </summary>
 		[XmlAttribute("Verb")]
-		public string SourceGuidString
+		public string VerbString
 		{
 			get { return Verb.ToString(); }
 			set

@@ -15,11 +15,11 @@ namespace Garvanex.Migration.Views.ChannelGroups
 
 		protected override void BindViewModel()
 		{
-			DetailViewModel.StateChanged += UserDetailViewModel_StateChanged;
+			DetailViewModel.StateChanged += DetailViewModel_StateChanged;
 			UpdateInfo();
 		}
 
-		private void UserDetailViewModel_StateChanged(object sender, EventArgs e)
+		private void DetailViewModel_StateChanged(object sender, EventArgs e)
 		{
 			UpdateInfo();
 		}
@@ -28,7 +28,7 @@ namespace Garvanex.Migration.Views.ChannelGroups
 		{
 			// Removes the handler added in BindViewModel, so a detached view model no longer
 			// refreshes this view.
-			DetailViewModel.StateChanged -= UserDetailViewModel_StateChanged;
+			DetailViewModel.StateChanged -= DetailViewModel_StateChanged;
 			ControlBindings.Clear();
 		}
 

@@ -23,7 +23,7 @@ namespace Garvanex.Migration.Views.ChannelGroups
 				.Sort(false)
 			)
 			.AddColumn(c => c.NewTextColumn<ChannelGroupMigration>(Resources.ChannelGroupTableView_Title_ColumnCaption, x => x.Title))
-			.AddColumn(c => c.NewTextColumn<DeviceGroupMigration, MigrationAction>(Resources.ChannelGroupTableView_Action_ColumnCaption, 100, x => x.MigrationAction).FormatWith(UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
+			.AddColumn(c => c.NewTextColumn<ChannelGroupMigration, MigrationAction>(Resources.ChannelGroupTableView_Action_ColumnCaption, 100, x => x.MigrationAction).FormatWith(UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
 			.AddColumn(c => c.NewCheckedColumn<ChannelGroupMigration, bool>(x => x.IsSelected));
 
 			// Only one row can be selected at a time, and columns stretch to fill the grid width.

@@ -22,19 +22,19 @@ namespace Garvanex.Migration.Views.Channels
 		{
 			// Subscribing and then calling UpdateInfo right away fills the fields at bind time and
 			// refreshes them on every state change.
-			DetailViewModel.StateChanged += UserDetailViewModel_StateChanged;
+			DetailViewModel.StateChanged += DetailViewModel_StateChanged;
 
 			UpdateInfo();
 		}
 
-		void UserDetailViewModel_StateChanged(object sender, EventArgs e)
+		void DetailViewModel_StateChanged(object sender, EventArgs e)
 		{
 			UpdateInfo();
 		}
 
 		protected override void UnbindViewModel()
 		{
-			DetailViewModel.StateChanged -= UserDetailViewModel_StateChanged;
+			DetailViewModel.StateChanged -= DetailViewModel_StateChanged;
 			ControlBindings.Clear();
 		}
 

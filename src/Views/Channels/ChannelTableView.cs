@@ -35,7 +35,7 @@ namespace Garvanex.Migration.Views.Channels
 			.AddColumn(c => _deviceTitleBinder = c.NewColumn<ChannelMigration, string>(Resources.ChannelTableView_DeviceTitle_ColumnCaption, 200, x => x.DeviceTitle)
 			                 .CompareWith(Comparers.DefaultStringComparer, DevExpress.XtraGrid.ColumnSortMode.DisplayText))
 
-			.AddColumn(c => c.NewTextColumn<DeviceGroupMigration, MigrationAction>(Resources.ChannelTableView_Action_ColumnCaption, 100, x => x.MigrationAction)
+			.AddColumn(c => c.NewTextColumn<ChannelMigration, MigrationAction>(Resources.ChannelTableView_Action_ColumnCaption, 100, x => x.MigrationAction)
 			                 .FormatWith(FormaterCollection.EnumDisplayNameFormatter))
 
 			.AddColumn(c => c.NewCheckedColumn<ChannelMigration, bool>(x => x.IsSelected));

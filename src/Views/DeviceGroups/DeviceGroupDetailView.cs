@@ -58,7 +58,7 @@ namespace Garvanex.Migration.Views.DeviceGroups
         {
             // Subscribe first, then refresh at once, so the title shows the current group without
             // waiting for the first StateChanged.
-            this.DetailViewModel.StateChanged += this.UserDetailViewModel_StateChanged;
+            this.DetailViewModel.StateChanged += this.DetailViewModel_StateChanged;
             this.UpdateInfo();
         }
 
@@ -66,7 +66,7 @@ namespace Garvanex.Migration.Views.DeviceGroups
         {
             // Unsubscribing keeps the old view model from holding this view and updating it after
             // unbinding.
-            this.DetailViewModel.StateChanged -= this.UserDetailViewModel_StateChanged;
+            this.DetailViewModel.StateChanged -= this.DetailViewModel_StateChanged;
             this.ControlBindings.Clear();
         }
 
@@ -81,7 +81,7 @@ namespace Garvanex.Migration.Views.DeviceGroups
             }
         }
 
-        private void UserDetailViewModel_StateChanged(object sender, EventArgs e)
+        private void DetailViewModel_StateChanged(object sender, EventArgs e)
         {
             this.UpdateInfo();
         }

@@ -23,11 +23,11 @@ namespace Garvanex.Migration.Views.Devices
         /// </summary>
         protected override void BindViewModel()
         {
-            DetailViewModel.StateChanged += UserDetailViewModel_StateChanged;
+            DetailViewModel.StateChanged += DetailViewModel_StateChanged;
             UpdateInfo();
         }
 
-        private void UserDetailViewModel_StateChanged(object sender, EventArgs e)
+        private void DetailViewModel_StateChanged(object sender, EventArgs e)
         {
             UpdateInfo();
         }
@@ -35,7 +35,7 @@ namespace Garvanex.Migration.Views.Devices
         protected override void UnbindViewModel()
         {
             // Mirrors the subscription in BindViewModel so an unbound view stops refreshing.
-            DetailViewModel.StateChanged -= UserDetailViewModel_StateChanged;
+            DetailViewModel.StateChanged -= DetailViewModel_StateChanged;
             base.ControlBindings.Clear();
         }
 

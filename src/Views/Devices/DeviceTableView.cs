@@ -31,7 +31,7 @@ namespace Garvanex.Migration.Views.Devices
                 .AddColumn(c => c.NewColumn<DeviceMigration, string>(
                         Resources.DeviceTableView_Model_ColumnCaption, 200, x => x.TargetModelDisplayTitle)
                     .CompareWith(Comparers.DefaultStringComparer))
-                .AddColumn(c => c.NewTextColumn<DeviceGroupMigration, MigrationAction>(
+                .AddColumn(c => c.NewTextColumn<DeviceMigration, MigrationAction>(
                         Resources.DeviceTableView_Action_ColumnCaption, 100, x => x.MigrationAction)
                     .FormatWith(FormaterCollection.EnumDisplayNameFormatter))
                 .AddColumn(c => _checkMarkColumnBinder = c.NewCheckedColumn<DeviceMigration, bool>(x => x.IsSelected));

@@ -19,13 +19,13 @@ namespace Garvanex.Migration.Views.UserGroups
 
         protected override void BindViewModel()
         {
-            DetailViewModel.StateChanged += UserDetailViewModel_StateChanged;
+            DetailViewModel.StateChanged += DetailViewModel_StateChanged;
 
             // Fills the title now so it does not have to wait for the first StateChanged.
             UpdateInfo();
         }
 
-        private void UserDetailViewModel_StateChanged(object sender, EventArgs e)
+        private void DetailViewModel_StateChanged(object sender, EventArgs e)
         {
             UpdateInfo();
         }
@@ -34,7 +34,7 @@ namespace Garvanex.Migration.Views.UserGroups
         {
             // Must undo the subscription made in BindViewModel, or the old view model keeps
             // updating this view.
-            DetailViewModel.StateChanged -= UserDetailViewModel_StateChanged;
+            DetailViewModel.StateChanged -= DetailViewModel_StateChanged;
 
             ControlBindings.Clear();
         }

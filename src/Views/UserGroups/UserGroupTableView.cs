@@ -24,7 +24,7 @@ namespace Garvanex.Migration.Views.UserGroups
                                      .SetFixedWidth()
                                      .Search(false).Sort(false)
                 ).AddColumn(c => c.NewCheckboxImageColumn())
-                .AddColumn(c => c.NewTextColumn<DeviceGroupMigration, MigrationAction>(Resources.UserGroupTableView_Action_ColumnCaption, 100, x => x.MigrationAction).FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
+                .AddColumn(c => c.NewTextColumn<UserGroupMigration, MigrationAction>(Resources.UserGroupTableView_Action_ColumnCaption, 100, x => x.MigrationAction).FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
                 .AddColumn(c => c.NewCheckedColumn<UserGroupMigration, bool>(x => x.IsSelected));
 
             _gridView.SingleSelect()

@@ -29,7 +29,7 @@ namespace Garvanex.Migration.Views.Users
                                      caption: Resources.UserTableView_Name_ColumnCaption,
                                      width: 200,
                                      property: x => x.SourceFullName).CompareWith(Garvanex.Controls.UiGlobals.Comparers.DefaultStringComparer))
-                .AddColumn(c => c.NewTextColumn<DeviceGroupMigration, MigrationAction>(Resources.UserTableView_Action_ColumnCaption, 100, x => x.MigrationAction).FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
+                .AddColumn(c => c.NewTextColumn<UserMigration, MigrationAction>(Resources.UserTableView_Action_ColumnCaption, 100, x => x.MigrationAction).FormatWith(Garvanex.Controls.UiGlobals.FormaterCollection.EnumDisplayNameFormatter))
                 .AddColumn(c => c.NewCheckedColumn<UserMigration, bool>(x => x.IsSelected));
 
             // One row at a time, read-only, with columns sized to fit.
