@@ -14,8 +14,8 @@ namespace Garvanex.Migration.Migrations
         protected ResourceMigration(T source, IValidator validator=null) : base(source, validator) { IsVisible = true; }
 
         // IResourceMigration
-        IResource IResourceMigration.Source => (IResource)base.Source;
-        IResource IResourceMigration.Target  => (IResource)base.Target;
+        IResource IResourceMigration.Source => base.Source;
+        IResource IResourceMigration.Target  => base.Target;
 
         /// <summary>
         /// Title of the source object, shown in the title column of the tables.
@@ -25,12 +25,12 @@ namespace Garvanex.Migration.Migrations
 
         public override string GetSourceText() 
         {
-            return ((IResource)Source).Title;
+            return Source.Title;
         }
 
         public override string GetTargetText() 
         {
-            return ((IResource)Target).Title;
+            return Target.Title;
         }
 
         protected override ICSObject CreateTarget()

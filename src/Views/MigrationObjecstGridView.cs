@@ -113,12 +113,10 @@ namespace Garvanex.Migration.Views
 		// исключение из выбора недопустимых строк
 		private void CheckMarkColumnBinderRowStateRequested( object sender, GridCheckMarkColumnBinder.RowStateEventArgs e )
 		{
-			// A null row yields a null isValid, which counts as invalid and disables the check
-			// box. A row of another type throws InvalidCastException.
-			bool? isValid = ( (MigrationObjectGridItem)e.Row )?.IsValid;
-			// Only ever disables a row and never re-enables one, so other handlers can still
-			// disable rows too.
-			if( !isValid.GetValueOrDefault() )
+			// A null row counts as invalid and disables the check box. A row of another type
+			// throws InvalidCastException. Only ever disables a row and never re-enables one, so
+			// other handlers can still disable rows too.
+			if( ( (MigrationObjectGridItem)e.Row )?.IsValid != true )
 				e.IsEnabled = false;
 		}
 

@@ -47,14 +47,14 @@ namespace Garvanex.Migration.SourceDataProviders.Xml
 			set
 			{
 				// Matching ignores case, so "read" and "READ" give the same verb. A missing or
-				// unknown verb falls back to default(Verbs), the zero value, without raising an
+				// unknown verb falls back to Verbs.Invalid, the zero value, without raising an
 				// error. Enum.TryParse also accepts numeric text, so "7" parses even if no member
 				// has that value. There is no DefaultValue here, so the verb attribute is always
 				// written.
 				if (Enum.TryParse<Verbs>(value, true, out var verb))
 					Verb = verb;
 				else
-					Verb = default(Verbs);
+					Verb = Verbs.Invalid;
 			}
 		}
 

@@ -3,7 +3,6 @@ using System.Linq;
 using CentralServer;
 using Garvanex.Migration.Migrations;
 using Garvanex.Migration.SourceObjects;
-using Permission = CentralServer.Permission;
 
 namespace Garvanex.Migration.SourceDataProviders.Xml
 {
@@ -278,8 +277,6 @@ namespace Garvanex.Migration.SourceDataProviders.Xml
 			if (_configuration.DeviceGroups.Any())
 				return true;
 			if (_configuration.OrphanChannels.Any())
-				return true;
-			if (_configuration.DeviceGroups.Any())
 				return true;
 			if (_configuration.ChannelGroups.Any())
 				return true;

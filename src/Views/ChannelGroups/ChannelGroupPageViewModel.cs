@@ -31,7 +31,7 @@ namespace Garvanex.Migration.Views.ChannelGroups
         {
             var current = TableViewModel.Current;
 
-            DetailViewModel.Current = TableViewModel.Current;
+            DetailViewModel.Current = current;
 
             // A null selection gives an empty member list. Members are relations whose source
             // ParentId equals the group's source Id.
