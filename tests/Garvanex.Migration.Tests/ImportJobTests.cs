@@ -15,7 +15,7 @@ using Xunit;
 namespace Garvanex.Migration.Tests
 {
     /// <summary>
-    /// Jobs 1 to 3: an exported configuration file is imported through the migration dialog.
+    /// An exported configuration file is imported through the migration dialog.
     /// </summary>
     public class ImportJobTests
     {

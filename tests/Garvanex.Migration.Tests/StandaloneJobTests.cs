@@ -9,7 +9,7 @@ using Xunit;
 namespace Garvanex.Migration.Tests
 {
     /// <summary>
-    /// Job 4: a standalone server's configuration is migrated through the object list, in phases.
+    /// A standalone server's configuration is migrated through the object list, in phases.
     /// </summary>
     public class StandaloneJobTests
     {
